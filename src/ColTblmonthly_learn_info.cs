@@ -148,6 +148,8 @@ namespace ServerUI.Database.data
                         // Every field is sent, and monthly_learn_info__UpdateNInsert decides
                         // between update and insert.
                         command.Parameters["I_monthly_learn_info_id"].Direction = System.Data.ParameterDirection.Input;
+                        command.Parameters.AddWithValue("I_user_id", record.user_id);
+                        command.Parameters["I_user_id"].Direction = System.Data.ParameterDirection.Input;
                         command.Parameters.AddWithValue("I_learn_month", record.learn_month);
                         command.Parameters["I_learn_month"].Direction = System.Data.ParameterDirection.Input;
                         command.Parameters.AddWithValue("I_learning_time", record.learning_time);
@@ -213,7 +215,7 @@ namespace ServerUI.Database.data
 
             if (!System.DBNull.Value.Equals(rs["exam_rate"])) 
             {
-                record.exam_rate = Convert.ToDouble(rs["exam_rate"]);
+                record.exam_rate = Math.Round(Convert.ToDouble(rs["exam_rate"]), 3);
             }
 
             if (!System.DBNull.Value.Equals(rs["attendance_date"])) 
