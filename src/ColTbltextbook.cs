@@ -102,6 +102,7 @@ namespace ServerUI.Database.data
                     cmd.Parameters.AddWithValue("O_textbook_id", record.textbook_id); cmd.Parameters["O_textbook_id"].Direction = System.Data.ParameterDirection.Output;
 
                     cmd.ExecuteNonQuery();
+                    record.textbook_id = (string)cmd.Parameters["O_textbook_id"].Value;
                 }
             }
             catch (Exception ex)

@@ -264,13 +264,13 @@ namespace ServerUI.Database.data
                     cmd.Parameters.AddWithValue("I_remark", record.remark);
                     cmd.Parameters["I_remark"].Direction = System.Data.ParameterDirection.Input;
 
-                    // The output parameter starts with the current id, but its value is never read
-                    // back after execution. A generated id is therefore not copied into the
-                    // record.
+                    // The output parameter returns the id of the row written, a new one when the
+                    // record's id is empty, and it is copied into the record after execution.
                     cmd.Parameters.AddWithValue("O_voca_note_id", record.voca_note_id);
                     cmd.Parameters["O_voca_note_id"].Direction = System.Data.ParameterDirection.Output;
 
                     cmd.ExecuteNonQuery();
+                    record.voca_note_id = (string)cmd.Parameters["O_voca_note_id"].Value;
                 }
             }
             catch (Exception e)
@@ -512,12 +512,13 @@ namespace ServerUI.Database.data
                     cmd.Parameters.AddWithValue("I_remark", record.remark);
                     cmd.Parameters["I_remark"].Direction = System.Data.ParameterDirection.Input;
 
-                    // The output value is not read back after ExecuteNonQuery, so a new unit id
-                    // produced by the procedure does not reach the record.
+                    // The output value is copied into the record after ExecuteNonQuery, so a new
+                    // unit id produced by the procedure reaches the record.
                     cmd.Parameters.AddWithValue("O_voca_unit_id", record.voca_unit_id);
                     cmd.Parameters["O_voca_unit_id"].Direction = System.Data.ParameterDirection.Output;
 
                     cmd.ExecuteNonQuery();
+                    record.voca_unit_id = (string)cmd.Parameters["O_voca_unit_id"].Value;
                 }
             }
             catch (Exception e)
