@@ -8,9 +8,8 @@ using System.ComponentModel;
 namespace ServerUI.Database.data
 {
     /// <summary>
-    /// Bindable statistics row for one learner, keyed by user_id. create_time and update_time exist
-    /// on the record but FillRecord never sets them, so they stay DateTime.MinValue unless assigned
-    /// elsewhere.
+    /// Bindable statistics row for one learner, keyed by user_id. FillRecord sets create_time and
+    /// update_time from the database, as for the other tables.
     /// </summary>
     public class Tbluser_info : INotifyPropertyChanged
     {

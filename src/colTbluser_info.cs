@@ -203,6 +203,15 @@ namespace ServerUI.Database.data
                 record.remark = (string)rs["remark"];  // String
             }
 
+            if (!DBNull.Value.Equals(rs["create_time"]))
+            {
+                record.create_time = Convert.ToDateTime(rs["create_time"]);
+            }
+
+            if (!DBNull.Value.Equals(rs["update_time"]))
+            {
+                record.update_time = Convert.ToDateTime(rs["update_time"]);
+            }
         }
     }
 }
