@@ -8,7 +8,7 @@ namespace ServerUI.Database.Tests
     // Ids start with a prefix of their own on each run, so runs on one database never meet.
     public class TableTests
     {
-        static readonly string Run = Guid.NewGuid().ToString("N").Substring(0, 8);
+        internal static readonly string Run = Guid.NewGuid().ToString("N").Substring(0, 8);
 
         [Fact]
         public void User()
@@ -43,6 +43,10 @@ namespace ServerUI.Database.Tests
             Assert.Equal(340, kim.total_know_word);
             Assert.Equal(0.75, kim.exam_rate);
             Assert.Equal("lee", infos.oDictionary[Run + "i2"].nickname);
+            // user_info's FillRecord reads its key as "USER_ID", and reads the times the database keeps.
+            Assert.Equal(Run + "i1", kim.user_id);
+            Assert.NotEqual(DateTime.MinValue, kim.create_time);
+            Assert.NotEqual(DateTime.MinValue, kim.update_time);
         }
 
         [Fact]
@@ -126,7 +130,7 @@ namespace ServerUI.Database.Tests
         public void MonthlyLearnInfo()
         {
             ColTblmonthly_learn_info months = new ColTblmonthly_learn_info();
-            Assert.True(months.DB_UPDATEnINSERT(new Tblmonthly_learn_info { monthly_learn_info_id = Run + "m1", user_id = Run + "kim", learn_month = "2026-01", learning_time = 600, new_know_word = 40, exam_rate = 0.5, attendance_date = 20 }));
+            Assert.True(months.DB_UPDATEnINSERT(new Tblmonthly_learn_info { monthly_learn_info_id = Run + "m1", user_id = Run + "kim", learn_month = "2026-01", learning_time = 600, new_know_word = 40, exam_rate = 0.12345, attendance_date = 20 }));
             Assert.True(months.DB_UPDATEnINSERT(new Tblmonthly_learn_info { monthly_learn_info_id = Run + "m2", user_id = Run + "kim", learn_month = "2026-02" }));
 
             Assert.True(months.DB_SELECT("user_id = '" + Run + "kim'"));
@@ -134,7 +138,7 @@ namespace ServerUI.Database.Tests
             Tblmonthly_learn_info first = months.oDictionary[Run + "m1"];
             Assert.Equal("2026-01", first.learn_month);
             Assert.Equal(new[] { 600, 40, 20 }, new[] { first.learning_time, first.new_know_word, first.attendance_date });
-            Assert.Equal(0.5, first.exam_rate);
+            Assert.Equal(0.123, first.exam_rate);  // rounded to three places on load
             Assert.Equal("2026-02", months.oDictionary[Run + "m2"].learn_month);
         }
 
