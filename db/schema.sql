@@ -107,12 +107,12 @@ CREATE OR REPLACE PROCEDURE textbook__Select(IN I_WHERE TEXT)
 BEGIN CALL select_where('textbook', I_WHERE); END //
 CREATE OR REPLACE PROCEDURE publishing_company__Select(IN I_WHERE TEXT)
 BEGIN CALL select_where('publishing_company', I_WHERE); END //
-CREATE OR REPLACE PROCEDURE month__Select(IN I_WHERE TEXT)
+CREATE OR REPLACE PROCEDURE monthly_learn_info__Select(IN I_WHERE TEXT)
 BEGIN CALL select_where('monthly_learn_info', I_WHERE); END //
-CREATE OR REPLACE PROCEDURE daily__Select(IN I_WHERE TEXT)
+CREATE OR REPLACE PROCEDURE daily_learn_info__Select(IN I_WHERE TEXT)
 BEGIN CALL select_where('daily_learn_info', I_WHERE); END //
 -- A week's and a learning record's user_id come from the month and the day they belong to.
-CREATE OR REPLACE PROCEDURE weekly__Select(IN I_WHERE TEXT)
+CREATE OR REPLACE PROCEDURE weekly_learn_info__Select(IN I_WHERE TEXT)
 BEGIN CALL select_where('(SELECT w.*, m.user_id FROM weekly_learn_info w LEFT JOIN monthly_learn_info m
   ON m.monthly_learn_info_id = w.monthly_learn_info_id) weekly', I_WHERE); END //
 CREATE OR REPLACE PROCEDURE learn_info__Select(IN I_WHERE TEXT)

@@ -70,7 +70,7 @@ namespace ServerUI.Database.data
                 // exception escapes.
                 using (MySqlConnection connection = new MySqlConnection(DBMsSQLConnection.GetConnectionString()))
                 {
-                    using (MySqlCommand command = new MySqlCommand("daily__Select", connection))
+                    using (MySqlCommand command = new MySqlCommand("daily_learn_info__Select", connection))
                     {
 
                         connection.Open();
@@ -79,8 +79,8 @@ namespace ServerUI.Database.data
 
                         // In parameter
                         command.Parameters.AddWithValue("I_WHERE", where);
-                        // The filter text reaches daily__Select only as a parameter value; how it
-                        // narrows the rows is decided by the procedure.
+                        // The filter text reaches daily_learn_info__Select only as a parameter
+                        // value; how it narrows the rows is decided by the procedure.
                         command.Parameters["I_WHERE"].Direction = System.Data.ParameterDirection.Input;
 
 

@@ -70,7 +70,7 @@ namespace ServerUI.Database.data
                 // exception escapes.
                 using (MySqlConnection connection = new MySqlConnection(DBMsSQLConnection.GetConnectionString()))
                 {
-                    using (MySqlCommand command = new MySqlCommand("month__Select", connection))
+                    using (MySqlCommand command = new MySqlCommand("monthly_learn_info__Select", connection))
                     {
 
                         connection.Open();
@@ -79,8 +79,8 @@ namespace ServerUI.Database.data
 
                         // In parameter
                         command.Parameters.AddWithValue("I_WHERE", where);
-                        // The filter goes to month__Select as a parameter value, and the procedure
-                        // applies it.
+                        // The filter goes to monthly_learn_info__Select as a parameter value, and
+                        // the procedure applies it.
                         command.Parameters["I_WHERE"].Direction = System.Data.ParameterDirection.Input;
 
 

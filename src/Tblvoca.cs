@@ -712,7 +712,7 @@ namespace ServerUI.Database.data
                 this._oDictionary.Clear();
 
                 using (MySqlConnection cn = new MySqlConnection(DBMsSQLConnection.GetConnectionString()))
-                using (MySqlCommand cmd = new MySqlCommand("weekly__Select", cn))
+                using (MySqlCommand cmd = new MySqlCommand("weekly_learn_info__Select", cn))
                 {
                     cn.Open();
                     cmd.CommandType = System.Data.CommandType.StoredProcedure;
