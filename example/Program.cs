@@ -3,7 +3,7 @@ using ServerUI.Database.data;
 
 namespace Example
 {
-    // Saves a publisher and a textbook, then prints what DB_SELECT loads back.
+    // Saves a publisher and two textbooks, then prints what DB_SELECT loads back.
     class Program
     {
         static void Main()
