@@ -138,8 +138,8 @@ namespace ServerUI.Database.data
             // leaves it in the list only once, so a grid that rebinds repeatedly does not get
             // duplicate notifications. Remove does nothing when the handler is absent, and a null
             // value leaves the list unchanged.
-            add { propertyChanged = (PropertyChangedEventHandler)Delegate.Remove(propertyChanged, value); propertyChanged = (PropertyChangedEventHandler)Delegate.Combine(propertyChanged, value); }
-            remove { propertyChanged = (PropertyChangedEventHandler)Delegate.Remove(propertyChanged, value); }
+            add { propertyChanged -= value; propertyChanged += value; }
+            remove { propertyChanged -= value; }
         }
 
         public void OnPropertyChanged(string propertyName)
@@ -405,8 +405,8 @@ namespace ServerUI.Database.data
         {
             // Removing first and then combining keeps each subscribed delegate in the invocation
             // list at most once, even if the same binding subscribes again.
-            add { propertyChanged = (PropertyChangedEventHandler)Delegate.Remove(propertyChanged, value); propertyChanged = (PropertyChangedEventHandler)Delegate.Combine(propertyChanged, value); }
-            remove { propertyChanged = (PropertyChangedEventHandler)Delegate.Remove(propertyChanged, value); }
+            add { propertyChanged -= value; propertyChanged += value; }
+            remove { propertyChanged -= value; }
         }
 
         public void OnPropertyChanged(string propertyName)
@@ -662,8 +662,8 @@ namespace ServerUI.Database.data
         {
             // Subscribing the same delegate again replaces its earlier entry rather than adding a
             // second one, because the handler is removed before it is combined.
-            add { propertyChanged = (PropertyChangedEventHandler)Delegate.Remove(propertyChanged, value); propertyChanged = (PropertyChangedEventHandler)Delegate.Combine(propertyChanged, value); }
-            remove { propertyChanged = (PropertyChangedEventHandler)Delegate.Remove(propertyChanged, value); }
+            add { propertyChanged -= value; propertyChanged += value; }
+            remove { propertyChanged -= value; }
         }
 
         public void OnPropertyChanged(string propertyName)
