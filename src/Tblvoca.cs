@@ -292,21 +292,21 @@ namespace ServerUI.Database.data
             if (!DBNull.Value.Equals(rs["voca_unit_id"]))
             {
                 record.voca_unit_id = (string)rs["voca_unit_id"];
-            };
+            }
             if (!DBNull.Value.Equals(rs["word_number"]))
             {
                 // Convert.ToInt32 accepts any numeric column type but throws on values outside the
                 // int range, which fails the whole select.
                 record.word_number = Convert.ToInt32(rs["word_number"]);
-            };
+            }
             if (!DBNull.Value.Equals(rs["type"]))
             {
                 record.type = (string)rs["type"];
-            };
+            }
             if (!DBNull.Value.Equals(rs["remark"]))
             {
                 record.remark = (string)rs["remark"];
-            };
+            }
             if (!DBNull.Value.Equals(rs["create_time"]))
             {
                 record.create_time = Convert.ToDateTime(rs["create_time"]);
@@ -538,23 +538,23 @@ namespace ServerUI.Database.data
             if (!DBNull.Value.Equals(rs["textbook_id"]))
             {
                 record.textbook_id = (string)rs["textbook_id"];
-            };
+            }
             if (!DBNull.Value.Equals(rs["title"]))
             {
                 record.title = (string)rs["title"];
-            };
+            }
             if (!DBNull.Value.Equals(rs["word_number"]))
             {
                 record.word_number = Convert.ToInt32(rs["word_number"]);
-            };
+            }
             if (!DBNull.Value.Equals(rs["type"]))
             {
                 record.type = (string)rs["type"];
-            };
+            }
             if (!DBNull.Value.Equals(rs["remark"]))
             {
                 record.remark = (string)rs["remark"];
-            };
+            }
             if (!DBNull.Value.Equals(rs["create_time"]))
             {
                 record.create_time = Convert.ToDateTime(rs["create_time"]);
@@ -794,35 +794,35 @@ namespace ServerUI.Database.data
             if (!DBNull.Value.Equals(rs["monthly_learn_info_id"]))
             {
                 record.monthly_learn_info_id = (string)rs["monthly_learn_info_id"];
-            };
+            }
             if (!DBNull.Value.Equals(rs["learn_week"]))
             {
                 record.learn_week = (string)rs["learn_week"];
-            };
+            }
             if (!DBNull.Value.Equals(rs["user_id"]))
             {
                 record.user_id = (string)rs["user_id"];
-            };
+            }
             if (!DBNull.Value.Equals(rs["learning_time"]))
             {
                 record.learning_time = Convert.ToInt32(rs["learning_time"]);
-            };
+            }
             if (!DBNull.Value.Equals(rs["new_know_word"]))
             {
                 record.new_know_word = Convert.ToInt32(rs["new_know_word"]);
-            };
+            }
             if (!DBNull.Value.Equals(rs["exam_rate"]))
             {
                 record.exam_rate = Convert.ToDouble(rs["exam_rate"]);
-            };
+            }
             if (!DBNull.Value.Equals(rs["attendance_date"]))
             {
                 record.attendance_date = Convert.ToInt32(rs["attendance_date"]);
-            };
+            }
             if (!DBNull.Value.Equals(rs["remark"]))
             {
                 record.remark = (string)rs["remark"];
-            };
+            }
             if (!DBNull.Value.Equals(rs["create_time"]))
             {
                 record.create_time = Convert.ToDateTime(rs["create_time"]);
