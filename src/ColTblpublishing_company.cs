@@ -109,20 +109,20 @@ namespace ServerUI.Database.data
 
         public static void FillRecord(MySqlDataReader rs, ref Tblpublishing_company record)
         {
-            record.company_id = ((string)(rs["company_id"]));
-            if (!(System.DBNull.Value.Equals(rs["company_name"])))
-                record.company_name = ((string)(rs["company_name"]));
-            if (!(System.DBNull.Value.Equals(rs["email"])))
-                record.email = ((string)(rs["email"]));
-            if (!(System.DBNull.Value.Equals(rs["status"])))
+            record.company_id = (string)rs["company_id"];
+            if (!System.DBNull.Value.Equals(rs["company_name"]))
+                record.company_name = (string)rs["company_name"];
+            if (!System.DBNull.Value.Equals(rs["email"]))
+                record.email = (string)rs["email"];
+            if (!System.DBNull.Value.Equals(rs["status"]))
                 record.status = Convert.ToInt32(rs["status"]);
-            if (!(System.DBNull.Value.Equals(rs["phone_number"])))
-                record.phone_number = ((string)(rs["phone_number"]));
-            if (!(System.DBNull.Value.Equals(rs["remark"])))
-                record.remark = ((string)(rs["remark"]));
-            if (!(System.DBNull.Value.Equals(rs["create_time"])))
+            if (!System.DBNull.Value.Equals(rs["phone_number"]))
+                record.phone_number = (string)rs["phone_number"];
+            if (!System.DBNull.Value.Equals(rs["remark"]))
+                record.remark = (string)rs["remark"];
+            if (!System.DBNull.Value.Equals(rs["create_time"]))
                 record.create_time = Convert.ToDateTime(rs["create_time"]);
-            if (!(System.DBNull.Value.Equals(rs["update_time"])))
+            if (!System.DBNull.Value.Equals(rs["update_time"]))
                 record.update_time = Convert.ToDateTime(rs["update_time"]);
         }
     }

@@ -115,26 +115,26 @@ namespace ServerUI.Database.data
 
         public static void FillRecord(MySqlDataReader rs, ref Tbltextbook record)
         {
-            record.textbook_id = ((string)(rs["textbook_id"]));
-            if (!(System.DBNull.Value.Equals(rs["title"])))
-                record.title = ((string)(rs["title"]));
-            if (!(System.DBNull.Value.Equals(rs["publishing_date"])))
+            record.textbook_id = (string)rs["textbook_id"];
+            if (!System.DBNull.Value.Equals(rs["title"]))
+                record.title = (string)rs["title"];
+            if (!System.DBNull.Value.Equals(rs["publishing_date"]))
                 record.publishing_date = Convert.ToDateTime(rs["publishing_date"]);
-            if (!(System.DBNull.Value.Equals(rs["company_name"])))
-                record.company_name = ((string)(rs["company_name"]));
-            if (!(System.DBNull.Value.Equals(rs["school"])))
-                record.school = ((string)(rs["school"]));
-            if (!(System.DBNull.Value.Equals(rs["grade"])))
-                record.grade = ((string)(rs["grade"]));
-            if (!(System.DBNull.Value.Equals(rs["word_number"])))
+            if (!System.DBNull.Value.Equals(rs["company_name"]))
+                record.company_name = (string)rs["company_name"];
+            if (!System.DBNull.Value.Equals(rs["school"]))
+                record.school = (string)rs["school"];
+            if (!System.DBNull.Value.Equals(rs["grade"]))
+                record.grade = (string)rs["grade"];
+            if (!System.DBNull.Value.Equals(rs["word_number"]))
                 record.word_number = Convert.ToInt32(rs["word_number"]);
-            if (!(System.DBNull.Value.Equals(rs["status"])))
+            if (!System.DBNull.Value.Equals(rs["status"]))
                 record.status = Convert.ToInt32(rs["status"]);
-            if (!(System.DBNull.Value.Equals(rs["remark"])))
-                record.remark = ((string)(rs["remark"]));
-            if (!(System.DBNull.Value.Equals(rs["create_time"])))
+            if (!System.DBNull.Value.Equals(rs["remark"]))
+                record.remark = (string)rs["remark"];
+            if (!System.DBNull.Value.Equals(rs["create_time"]))
                 record.create_time = Convert.ToDateTime(rs["create_time"]);
-            if (!(System.DBNull.Value.Equals(rs["update_time"])))
+            if (!System.DBNull.Value.Equals(rs["update_time"]))
                 record.update_time = Convert.ToDateTime(rs["update_time"]);
         }
     }
