@@ -109,8 +109,6 @@ namespace ServerUI.Database.data
                     connection.Open();
                     mySqlCommand.CommandType = System.Data.CommandType.StoredProcedure;
 
-                    MySqlParameter outPutParameter = new MySqlParameter();
-
                     mySqlCommand.Parameters.AddWithValue("I_user_id", record.user_id);  // String
                     mySqlCommand.Parameters["I_user_id"].Direction = System.Data.ParameterDirection.Input;
 
@@ -141,7 +139,7 @@ namespace ServerUI.Database.data
                     mySqlCommand.Parameters.AddWithValue("I_remark", record.remark);  // String
                     mySqlCommand.Parameters["I_remark"].Direction = System.Data.ParameterDirection.Input;
 
-                    int rowAffected = mySqlCommand.ExecuteNonQuery();
+                    mySqlCommand.ExecuteNonQuery();
                 }
             }
             catch (Exception e)

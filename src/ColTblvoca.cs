@@ -97,8 +97,7 @@ namespace ServerUI.Database.data
 
         /// <summary>
         /// Sends all editable vocabulary fields to voca__UpdateNInsert. create_time and update_time
-        /// are not sent. Unlike the other collections, no parameter object is created before the
-        /// inputs.
+        /// are not sent.
         /// </summary>
         public bool DB_UPDATEnINSERT(Tblvoca record)
         {
@@ -136,7 +135,7 @@ namespace ServerUI.Database.data
                     mySqlCommand.Parameters.AddWithValue("I_remark", record.remark);  // String
                     mySqlCommand.Parameters["I_remark"].Direction = System.Data.ParameterDirection.Input;
 
-                    int rowAffected = mySqlCommand.ExecuteNonQuery();
+                    mySqlCommand.ExecuteNonQuery();
                 }
             }
             catch (Exception e)
