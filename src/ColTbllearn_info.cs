@@ -231,11 +231,6 @@ namespace ServerUI.Database.data
                 record.create_time = Convert.ToDateTime(rs["create_time"]);
             }
 
-            if (!System.DBNull.Value.Equals(rs["create_time"])) 
-            {
-                record.create_time = Convert.ToDateTime(rs["create_time"]);
-            }
-
             if (!System.DBNull.Value.Equals(rs["update_time"])) 
             {
                 record.update_time = Convert.ToDateTime(rs["update_time"]);
