@@ -1,10 +1,7 @@
 using System;
 using System.Collections.Generic;
-using System.Windows.Forms;
 using ServerUI.DataBase;
 using MySql.Data.MySqlClient;
-
-using System.Xml.Serialization;
 
 namespace ServerUI.Database.data
 {

@@ -1,7 +1,6 @@
 using MySql.Data.MySqlClient;
 using System;
 using System.Collections.Generic;
-using System.Windows.Forms;
 using ServerUI.DataBase;
 
 namespace ServerUI.Database.data

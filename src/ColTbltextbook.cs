@@ -1,9 +1,7 @@
 using MySql.Data.MySqlClient;
-using ServerUI.Database.data;
 using ServerUI.DataBase;
 using System;
 using System.Collections.Generic;
-using System.Windows.Forms;
 
 namespace ServerUI.Database.data
 {

@@ -1,12 +1,5 @@
 using System;
 using System.ComponentModel;
-using System.Data.Common;
-using System.Windows.Forms;
-using ServerUI.DataBase;
-using MySql.Data.MySqlClient;
-
-using System.Xml.Serialization;
-
 
 namespace ServerUI.Database.data
 {

@@ -1,8 +1,4 @@
 using System;
-using System.Windows.Forms;
-using ServerUI;
-using System.Data.SqlClient;
-using MySql.Data.MySqlClient;
 using System.ComponentModel;
 
 namespace ServerUI.Database.data
